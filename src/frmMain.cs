@@ -1,12 +1,9 @@
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using static Microsoft.VisualBasic.CompilerServices.ProjectData;
 
 namespace VBTimer
 {
@@ -113,8 +110,8 @@ namespace VBTimer
             conmnuRestore = new System.Windows.Forms.MenuItem();
             MenuItem2 = new System.Windows.Forms.MenuItem();
             conmnuExit = new System.Windows.Forms.MenuItem();
-            ((ISupportInitialize)tmrMain).BeginInit();
-            ((ISupportInitialize)StatusBarPanel1).BeginInit();
+            tmrMain.BeginInit();
+            StatusBarPanel1.BeginInit();
             SuspendLayout();
             //
             // tmrMain
@@ -401,8 +398,8 @@ namespace VBTimer
             Menu = MainMenu1;
             Name = "frmMain";
             Text = "VB Timer";
-            ((ISupportInitialize)tmrMain).EndInit();
-            ((ISupportInitialize)StatusBarPanel1).EndInit();
+            tmrMain.EndInit();
+            StatusBarPanel1.EndInit();
             ResumeLayout(false);
         }
 
@@ -448,8 +445,7 @@ namespace VBTimer
 
         private void mnuHelpAbout_Click(object sender, System.EventArgs e)
         {
-            var frmAbout_statement = new frmAbout();
-            frmAbout_statement.Show();
+            new frmAbout().Show();
         }
 
         private void mnuFileExit_Click(object sender, System.EventArgs e)
@@ -459,26 +455,20 @@ namespace VBTimer
 
         private void mnuDisplayFont_Click(object sender, System.EventArgs e)
         {
-            {
-                var withBlock = dlgFont;
-                withBlock.Font = Label1.Font;
-                withBlock.ShowDialog();
-                Label1.Font = withBlock.Font;
-                Label2.Font = withBlock.Font;
-                Label7.Font = withBlock.Font;
-            }
+            dlgFont.Font = Label1.Font;
+            dlgFont.ShowDialog();
+            Label1.Font = dlgFont.Font;
+            Label2.Font = dlgFont.Font;
+            Label7.Font = dlgFont.Font;
         }
 
         private void mnuDisplayColor_Click(object sender, System.EventArgs e)
         {
-            {
-                var withBlock = dlgColor;
-                withBlock.Color = Label1.ForeColor;
-                withBlock.ShowDialog();
-                Label1.ForeColor = withBlock.Color;
-                Label2.ForeColor = withBlock.Color;
-                Label7.ForeColor = withBlock.Color;
-            }
+            dlgColor.Color = Label1.ForeColor;
+            dlgColor.ShowDialog();
+            Label1.ForeColor = dlgColor.Color;
+            Label2.ForeColor = dlgColor.Color;
+            Label7.ForeColor = dlgColor.Color;
         }
 
         private void frmMain_Resize(object sender, System.EventArgs e)
