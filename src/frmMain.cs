@@ -10,13 +10,13 @@ namespace VBTimer
     public class frmMain : System.Windows.Forms.Form
     {
         internal System.Timers.Timer tmrMain;
-        internal System.Windows.Forms.Label Label1;
-        internal System.Windows.Forms.Label Label2;
+        internal System.Windows.Forms.Label lblMinutes;
+        internal System.Windows.Forms.Label lblSeconds;
         internal System.Windows.Forms.Button btnStart;
         internal System.Windows.Forms.Button btnStop;
         internal System.Windows.Forms.Label Label5;
         internal System.Windows.Forms.Button btnReset;
-        internal System.Windows.Forms.Label Label7;
+        internal System.Windows.Forms.Label lblHours;
         internal System.Windows.Forms.Label Label8;
         internal System.Windows.Forms.MainMenu MainMenu1;
         internal System.Windows.Forms.MenuItem mnuFile;
@@ -74,13 +74,13 @@ namespace VBTimer
             components = new System.ComponentModel.Container();
             var resources = new System.Resources.ResourceManager(typeof(frmMain));
             tmrMain = new System.Timers.Timer();
-            Label1 = new System.Windows.Forms.Label();
-            Label2 = new System.Windows.Forms.Label();
+            lblMinutes = new System.Windows.Forms.Label();
+            lblSeconds = new System.Windows.Forms.Label();
             btnStart = new System.Windows.Forms.Button();
             btnStop = new System.Windows.Forms.Button();
             Label5 = new System.Windows.Forms.Label();
             btnReset = new System.Windows.Forms.Button();
-            Label7 = new System.Windows.Forms.Label();
+            lblHours = new System.Windows.Forms.Label();
             Label8 = new System.Windows.Forms.Label();
             MainMenu1 = new System.Windows.Forms.MainMenu();
             mnuFile = new System.Windows.Forms.MenuItem();
@@ -120,29 +120,29 @@ namespace VBTimer
             tmrMain.SynchronizingObject = this;
             tmrMain.Elapsed += tmrMain_Elapsed;
             //
-            // Label1
+            // lblMinutes
             //
-            Label1.BorderStyle = BorderStyle.Fixed3D;
-            Label1.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            Label1.ForeColor = SystemColors.WindowText;
-            Label1.Location = new Point(112, 24);
-            Label1.Name = "Label1";
-            Label1.Size = new Size(60, 49);
-            Label1.TabIndex = 0;
-            Label1.Text = "00";
-            Label1.TextAlign = ContentAlignment.MiddleCenter;
+            lblMinutes.BorderStyle = BorderStyle.Fixed3D;
+            lblMinutes.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            lblMinutes.ForeColor = SystemColors.WindowText;
+            lblMinutes.Location = new Point(112, 24);
+            lblMinutes.Name = "lblMinutes";
+            lblMinutes.Size = new Size(60, 49);
+            lblMinutes.TabIndex = 0;
+            lblMinutes.Text = "00";
+            lblMinutes.TextAlign = ContentAlignment.MiddleCenter;
             //
-            // Label2
+            // lblSeconds
             //
-            Label2.BorderStyle = BorderStyle.Fixed3D;
-            Label2.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            Label2.ForeColor = SystemColors.WindowText;
-            Label2.Location = new Point(200, 24);
-            Label2.Name = "Label2";
-            Label2.Size = new Size(60, 49);
-            Label2.TabIndex = 1;
-            Label2.Text = "00";
-            Label2.TextAlign = ContentAlignment.MiddleCenter;
+            lblSeconds.BorderStyle = BorderStyle.Fixed3D;
+            lblSeconds.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            lblSeconds.ForeColor = SystemColors.WindowText;
+            lblSeconds.Location = new Point(200, 24);
+            lblSeconds.Name = "lblSeconds";
+            lblSeconds.Size = new Size(60, 49);
+            lblSeconds.TabIndex = 1;
+            lblSeconds.Text = "00";
+            lblSeconds.TextAlign = ContentAlignment.MiddleCenter;
             //
             // btnStart
             //
@@ -187,17 +187,17 @@ namespace VBTimer
             btnReset.Text = "Reset";
             btnReset.Click += btnReset_Click;
             //
-            // Label7
+            // lblHours
             //
-            Label7.BorderStyle = BorderStyle.Fixed3D;
-            Label7.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            Label7.ForeColor = SystemColors.WindowText;
-            Label7.Location = new Point(32, 24);
-            Label7.Name = "Label7";
-            Label7.Size = new Size(60, 49);
-            Label7.TabIndex = 11;
-            Label7.Text = "00";
-            Label7.TextAlign = ContentAlignment.MiddleCenter;
+            lblHours.BorderStyle = BorderStyle.Fixed3D;
+            lblHours.Font = new Font("Tahoma", 26.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            lblHours.ForeColor = SystemColors.WindowText;
+            lblHours.Location = new Point(32, 24);
+            lblHours.Name = "lblHours";
+            lblHours.Size = new Size(60, 49);
+            lblHours.TabIndex = 11;
+            lblHours.Text = "00";
+            lblHours.TextAlign = ContentAlignment.MiddleCenter;
             //
             // Label8
             //
@@ -383,13 +383,13 @@ namespace VBTimer
             Controls.Add(Label3);
             Controls.Add(sbrParent);
             Controls.Add(Label8);
-            Controls.Add(Label7);
+            Controls.Add(lblHours);
             Controls.Add(btnReset);
             Controls.Add(Label5);
             Controls.Add(btnStop);
             Controls.Add(btnStart);
-            Controls.Add(Label2);
-            Controls.Add(Label1);
+            Controls.Add(lblSeconds);
+            Controls.Add(lblMinutes);
             Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             ForeColor = SystemColors.ControlLightLight;
             FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -405,15 +405,15 @@ namespace VBTimer
 
         private void tmrMain_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            Label2.Text = Conversions.ToString(Conversion.Val(Label2.Text) + 1);
-            if (Conversion.Val(Label2.Text) == 60)
+            lblSeconds.Text = Conversions.ToString(Conversion.Val(lblSeconds.Text) + 1);
+            if (Conversion.Val(lblSeconds.Text) == 60)
             {
-                Label1.Text = Conversions.ToString(Conversion.Val(Label1.Text) + 1);
-                Label2.Text = "0";
-                if (Conversion.Val(Label1.Text) == 60)
+                lblMinutes.Text = Conversions.ToString(Conversion.Val(lblMinutes.Text) + 1);
+                lblSeconds.Text = "0";
+                if (Conversion.Val(lblMinutes.Text) == 60)
                 {
-                    Label7.Text = Conversions.ToString(Conversion.Val(Label7.Text) + 1);
-                    Label1.Text = "0";
+                    lblHours.Text = Conversions.ToString(Conversion.Val(lblHours.Text) + 1);
+                    lblMinutes.Text = "0";
                 }
             }
 
@@ -433,9 +433,9 @@ namespace VBTimer
         {
             if (tmrMain.Enabled)
                 tmrMain.Enabled = false;
-            Label1.Text = "00";
-            Label2.Text = "00";
-            Label7.Text = "00";
+            lblMinutes.Text = "00";
+            lblSeconds.Text = "00";
+            lblHours.Text = "00";
         }
 
         private void frmMain_Load(object sender, System.EventArgs e)
@@ -455,20 +455,20 @@ namespace VBTimer
 
         private void mnuDisplayFont_Click(object sender, System.EventArgs e)
         {
-            dlgFont.Font = Label1.Font;
+            dlgFont.Font = lblMinutes.Font;
             dlgFont.ShowDialog();
-            Label1.Font = dlgFont.Font;
-            Label2.Font = dlgFont.Font;
-            Label7.Font = dlgFont.Font;
+            lblMinutes.Font = dlgFont.Font;
+            lblSeconds.Font = dlgFont.Font;
+            lblHours.Font = dlgFont.Font;
         }
 
         private void mnuDisplayColor_Click(object sender, System.EventArgs e)
         {
-            dlgColor.Color = Label1.ForeColor;
+            dlgColor.Color = lblMinutes.ForeColor;
             dlgColor.ShowDialog();
-            Label1.ForeColor = dlgColor.Color;
-            Label2.ForeColor = dlgColor.Color;
-            Label7.ForeColor = dlgColor.Color;
+            lblMinutes.ForeColor = dlgColor.Color;
+            lblSeconds.ForeColor = dlgColor.Color;
+            lblHours.ForeColor = dlgColor.Color;
         }
 
         private void frmMain_Resize(object sender, System.EventArgs e)

@@ -27,7 +27,7 @@ namespace VBTimer.Tests
             return form;
         }
 
-        static string Digits(frmMain form) => form.Label7.Text + " : " + form.Label1.Text + " : " + form.Label2.Text;
+        static string Digits(frmMain form) => form.lblHours.Text + " : " + form.lblMinutes.Text + " : " + form.lblSeconds.Text;
 
         // Runs the action once the modal dialog that the menu item opens is up, then closes that dialog.
         static void WhileDialogOpen(MenuItem item, Action action)
@@ -98,8 +98,8 @@ namespace VBTimer.Tests
         {
             using (var form = Open())
             {
-                form.Label1.Text = minutes;
-                form.Label2.Text = seconds;
+                form.lblMinutes.Text = minutes;
+                form.lblSeconds.Text = seconds;
                 form.mnuControlStart.PerformClick();
                 Pump(1500);
                 Assert.Equal(expected, Digits(form));
@@ -129,14 +129,14 @@ namespace VBTimer.Tests
             using (var form = Open())
             {
                 form.btnStart.PerformClick();
-                form.Label7.Text = "3";
-                form.Label1.Text = "4";
-                form.Label2.Text = "5";
+                form.lblHours.Text = "3";
+                form.lblMinutes.Text = "4";
+                form.lblSeconds.Text = "5";
                 form.btnReset.PerformClick();
                 Assert.False(form.tmrMain.Enabled);
                 Assert.Equal("00 : 00 : 00", Digits(form));
 
-                form.Label2.Text = "7";
+                form.lblSeconds.Text = "7";
                 form.mnuControlReset.PerformClick();
                 Assert.False(form.tmrMain.Enabled);
                 Assert.Equal("00 : 00 : 00", Digits(form));
@@ -148,7 +148,7 @@ namespace VBTimer.Tests
         {
             using (var form = Open())
             {
-                Font digits = form.Label1.Font, opened = null;
+                Font digits = form.lblMinutes.Font, opened = null;
                 var chosen = new Font(FontFamily.GenericMonospace, 20f, FontStyle.Italic);
                 WhileDialogOpen(form.mnuDisplayFont, () =>
                 {
@@ -157,7 +157,7 @@ namespace VBTimer.Tests
                 });
                 Assert.Equal(digits.Name, opened.Name);
                 Assert.Equal(FontStyle.Bold, opened.Style);
-                foreach (var label in new[] { form.Label1, form.Label2, form.Label7 })
+                foreach (var label in new[] { form.lblMinutes, form.lblSeconds, form.lblHours })
                 {
                     Assert.Equal(chosen.Name, label.Font.Name);
                     Assert.Equal(chosen.Size, label.Font.Size);
@@ -178,7 +178,7 @@ namespace VBTimer.Tests
                     form.dlgColor.Color = Color.Red;
                 });
                 Assert.Equal(SystemColors.WindowText.ToArgb(), opened.ToArgb());
-                foreach (var label in new[] { form.Label1, form.Label2, form.Label7 })
+                foreach (var label in new[] { form.lblMinutes, form.lblSeconds, form.lblHours })
                     Assert.Equal(Color.Red.ToArgb(), label.ForeColor.ToArgb());
             }
         }
